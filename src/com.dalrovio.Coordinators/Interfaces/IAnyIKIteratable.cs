@@ -1,0 +1,18 @@
+using UnityEngine;
+
+namespace AnyIKLibrary
+{
+	public interface IAnyIKIteratable
+	{
+        bool Iterate(int iteration);
+
+        void InitializeRound();
+
+        void FinalizeRound();
+
+        bool isIKEnabled();
+
+        string GetGivenName();
+
+    }
+}
