@@ -26,7 +26,7 @@ namespace UnityEngine
             return objects;
         }
 
-        //Takes a GameObject and its children out of the scene at once
+        //Takes a GameObject and its children out of the scene and out of their parent at once
         public static void Destroy(Object obj)
         {
             GameObject gameObject = obj as GameObject;
@@ -34,6 +34,7 @@ namespace UnityEngine
 
             for (int i = gameObject.transform.childCount - 1; i >= 0; i--)
                 Destroy(gameObject.transform.GetChild(i).gameObject);
+            gameObject.transform.parent = null;
             GameObject.scene.Remove(gameObject);
         }
     }

@@ -601,7 +601,7 @@ namespace AnyIKLibrary
             //Initialize toe list
             rightLegData.toeList = new List<Transform>();
 
-            if (leftLegData.toeBone.GetBoneTransform() != null)
+            if (rightLegData.toeBone.GetBoneTransform() != null)
                 for (int i = 0; i < rightLegData.toeBone.GetBoneTransform().parent.childCount; i++)
                 {
                     rightLegData.toeList.Add(rightLegData.toeBone.GetBoneTransform().parent.GetChild(i).transform);
