@@ -28,6 +28,21 @@ namespace AnyIKLibrary.Tests
         }
 
         [Fact]
+        public void FrontProbesLookAlongTheFeetOfATurnedCharacter()
+        {
+            ExampleScene scene = ExampleScene.Build(ExampleScene.DefaultTargetPosition, 0f);
+            scene.character.transform.rotation = Quaternion.Euler(new Vector3(0, 90, 0)); //facing +X, the left foot at z 0.1
+            GameObject.Find("Ground").transform.position = new Vector3(5.1f, -0.5f, 0); //no ground under the ankles, only in front
+            ExampleScene.AddBox("Step", new Vector3(0.22f, 0.05f, 0.1f), new Vector3(0.2f, 0.1f, 0.1f)); //in front of the left foot
+            scene.Start();
+
+            scene.PlayFrames(1);
+
+            Assert.Equal(0f, Vector3.Distance(new Vector3(0, 0.2f, 0.1f), scene.footPlacement.legList[0].targetPosition), 0.001f);
+            Assert.Equal(0f, Vector3.Distance(new Vector3(0, 0.1f, -0.1f), scene.footPlacement.legList[1].targetPosition), 0.001f);
+        }
+
+        [Fact]
         public void HipsFollowTheLowestFootSmoothly()
         {
             ExampleScene scene = ExampleScene.Build(ExampleScene.DefaultTargetPosition, 0f);

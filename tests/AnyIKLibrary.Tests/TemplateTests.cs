@@ -52,6 +52,7 @@ namespace AnyIKLibrary.Tests
 
             Assert.IsType(expected, scene.coordinator.boneStructureTemplate);
             Assert.Equal(55, scene.coordinator.initialLocalRotations.Count);
+            Assert.All(scene.coordinator.initialLocalRotations, q => Assert.Equal(1f, q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w, 0.001f));
             scene.headLook.InitializeParameters();
             Assert.Equal(scene.coordinator.boneStructureTemplate.headForvardVectorFactor, scene.headLook.anyIKProcessingParameters.headForwardVectorFactor);
         }

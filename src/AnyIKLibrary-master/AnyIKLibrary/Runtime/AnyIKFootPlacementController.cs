@@ -354,15 +354,15 @@ namespace AnyIKLibrary
                 chain.anyIKProcessingParameters.weight = 1;
 
                 Quaternion offsetRotation = Quaternion.FromToRotation(chain.footBone.initialRotation * Vector3.forward, chain.footBone.GetBoneTransform().forward);
-                chain.footForwardVector = offsetRotation * chain.footBone.GetBoneTransform().forward;
+                chain.footForwardVector = offsetRotation * Vector3.forward;
 
                 if (raycastFromFrontAndBack)
                 {
                     //Trying to hit front of the foot.
-                    didFrontHit = Physics.Raycast(currentTransform.position + (currentTransform.TransformDirection(chain.footForwardVector) * chain.ankleToFrontEnd) + new Vector3(0, raycastDistance, 0), Vector3.down, out frontHit, 2 * raycastDistance, layerMask);
+                    didFrontHit = Physics.Raycast(currentTransform.position + (chain.footForwardVector * chain.ankleToFrontEnd) + new Vector3(0, raycastDistance, 0), Vector3.down, out frontHit, 2 * raycastDistance, layerMask);
 
                     //Trying to hit back of the foot.
-                    didBackHit = Physics.Raycast(currentTransform.position - (currentTransform.TransformDirection(chain.footForwardVector) * chain.ankleToBackEnd) + new Vector3(0, raycastDistance, 0), Vector3.down, out backHit, 2 * raycastDistance, layerMask);
+                    didBackHit = Physics.Raycast(currentTransform.position - (chain.footForwardVector * chain.ankleToBackEnd) + new Vector3(0, raycastDistance, 0), Vector3.down, out backHit, 2 * raycastDistance, layerMask);
                 }
 
                 //Hitting its own ankle bone.
@@ -381,12 +381,12 @@ namespace AnyIKLibrary
                     else if (didFrontHit)
                     {
                         currentHit = frontHit;
-                        currentHitPoint = frontHit.point - (currentTransform.TransformDirection(chain.footForwardVector) * chain.ankleToFrontEnd);
+                        currentHitPoint = frontHit.point - (chain.footForwardVector * chain.ankleToFrontEnd);
                     }
                     else
                     {
                         currentHit = backHit;
-                        currentHitPoint = backHit.point + (currentTransform.TransformDirection(chain.footForwardVector) * chain.ankleToBackEnd);
+                        currentHitPoint = backHit.point + (chain.footForwardVector * chain.ankleToBackEnd);
                     }
 
                     if (Vector3.Angle(currentHit.normal, transform.up) < 10)
