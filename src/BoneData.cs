@@ -53,20 +53,18 @@ namespace AnyIKLibrary {
 				return Quaternion.identity;
 			}
 
-			Quaternion newGlobalRotation = aimedRotation;
-
 			//go from GLOBAL aim rotation to LOCAL aim rotation 
-			newGlobalRotation = Quaternion.Inverse(GetBoneTransform().parent.rotation) * aimedRotation;
+			Quaternion aimedLocalRotation = Quaternion.Inverse(GetBoneTransform().parent.rotation) * aimedRotation;
 
 			//Internally, update the LOCAL rotation values in relationship to initial rotations
-			Quaternion limitedLocalRotation = CalculateLimitedRotation(newGlobalRotation);
+			Quaternion limitedLocalRotation = CalculateLimitedRotation(aimedLocalRotation);
 
 			//Then, assign as local rotation to the bone
 			GetBoneTransform().localRotation = Quaternion.Lerp (GetBoneTransform().localRotation, limitedLocalRotation, parameters.weight * parameters.internalWeight);
 			
 			//Return overflowing rotation if needed
 			if(returnRemaining) {
-				return Quaternion.Inverse(limitedLocalRotation) * (newGlobalRotation);
+				return Quaternion.Inverse(limitedLocalRotation) * (aimedLocalRotation);
 			} else {
 				return Quaternion.identity;
 			}

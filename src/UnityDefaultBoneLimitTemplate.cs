@@ -9,12 +9,12 @@ namespace AnyIKLibrary
         {
             Vector3 retVect = minVector[(int)humanBone];
 
-            int num = HumanTrait.MuscleFromBone((int)humanBone, 0);
-            retVect.x = (num == -1) ? 0f : HumanTrait.GetMuscleDefaultMin(num);
-            num = HumanTrait.MuscleFromBone((int)humanBone, 1);
-            retVect.y = (num == -1) ? 0f : HumanTrait.GetMuscleDefaultMin(num);
-            num = HumanTrait.MuscleFromBone((int)humanBone, 2);
-            retVect.z = (num == -1) ? 0f : HumanTrait.GetMuscleDefaultMin(num);
+            int muscleIndex = HumanTrait.MuscleFromBone((int)humanBone, 0);
+            retVect.x = (muscleIndex == -1) ? 0f : HumanTrait.GetMuscleDefaultMin(muscleIndex);
+            muscleIndex = HumanTrait.MuscleFromBone((int)humanBone, 1);
+            retVect.y = (muscleIndex == -1) ? 0f : HumanTrait.GetMuscleDefaultMin(muscleIndex);
+            muscleIndex = HumanTrait.MuscleFromBone((int)humanBone, 2);
+            retVect.z = (muscleIndex == -1) ? 0f : HumanTrait.GetMuscleDefaultMin(muscleIndex);
 
             retVect = BoneData.CleanRotation(retVect);
 
@@ -25,12 +25,12 @@ namespace AnyIKLibrary
         {
             Vector3 retVect = maxVector[(int)humanBone];
             
-            int num = HumanTrait.MuscleFromBone((int)humanBone, 0);
-            retVect.x = (num == -1) ? 0f : HumanTrait.GetMuscleDefaultMax(num);
-            num = HumanTrait.MuscleFromBone((int)humanBone, 1);
-            retVect.y = (num == -1) ? 0f : HumanTrait.GetMuscleDefaultMax(num);
-            num = HumanTrait.MuscleFromBone((int)humanBone, 2);
-            retVect.z = (num == -1) ? 0f : HumanTrait.GetMuscleDefaultMax(num);
+            int muscleIndex = HumanTrait.MuscleFromBone((int)humanBone, 0);
+            retVect.x = (muscleIndex == -1) ? 0f : HumanTrait.GetMuscleDefaultMax(muscleIndex);
+            muscleIndex = HumanTrait.MuscleFromBone((int)humanBone, 1);
+            retVect.y = (muscleIndex == -1) ? 0f : HumanTrait.GetMuscleDefaultMax(muscleIndex);
+            muscleIndex = HumanTrait.MuscleFromBone((int)humanBone, 2);
+            retVect.z = (muscleIndex == -1) ? 0f : HumanTrait.GetMuscleDefaultMax(muscleIndex);
 
             retVect = BoneData.CleanRotation(retVect);
 
