@@ -63,7 +63,7 @@ namespace AnyIKLibrary
         public bool CheckIfFootIKExists()
         {
             foreach (IAnyIKController controller in controllers)
-                if ((controller as AnyIKFootPlacementController) != null && (controller as IAnyIKIteratable).isIKEnabled() &&
+                if (controller is AnyIKFootPlacementController && (controller as IAnyIKIteratable).isIKEnabled() &&
                     (!filterIKprocessByCamera || currentCamera == null || controller.shouldProcessForCamera(currentCamera.transform.position)))
                     return true;
 

@@ -134,9 +134,7 @@ namespace AnyIKLibrary
             if (adjustHipHeightToReachTarget)
             {
                 //Adjust hip height to ensure all bones can reach 
-                float hipOffsetChange = 0;
-
-                hipOffsetChange = BoneData.CalculateVerticalHipAdjustmentForReach(anyIKProcessingParameters.boneList,
+                float hipOffsetChange = BoneData.CalculateVerticalHipAdjustmentForReach(anyIKProcessingParameters.boneList,
                     chainLengthForReachCheck, target.transform.position, adjustHipsForCloseTargets) * anyIKProcessingParameters.weight;
 
                 if (-1 * hipOffsetChange > maxOffsetChange) { hipOffsetChange = -1 * maxOffsetChange; }

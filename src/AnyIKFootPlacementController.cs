@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using AnyIKLibrary;
 using System.Collections.Generic;
 
 namespace AnyIKLibrary

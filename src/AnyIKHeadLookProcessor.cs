@@ -162,12 +162,10 @@ namespace AnyIKLibrary {
             relativeRotationToTarget = Quaternion.FromToRotation((anyIKProcessingParameters.headForwardVectorFactor * currentTransform.forward).normalized, targetVector);
             //Apply the eye bone rotations
             if (anyIKProcessingParameters.eyeMovementEnabled && anyIKProcessingParameters.eyeBoneList != null && anyIKProcessingParameters.eyeBoneList.Count > 0) {
-                int i = 0;
                 foreach (BoneData boneData in anyIKProcessingParameters.eyeBoneList) {
                     if (boneData.process) {
                         currentTransform = boneData.GetBoneTransform();
                         boneData.ApplyTheRotation(relativeRotationToTarget * currentTransform.rotation, anyIKProcessingParameters);
-                        i++;
                     }
                 }
             }

@@ -40,7 +40,7 @@ namespace AnyIKLibrary {
 
 		//Aim with limit angles
 		public void ApplyTheRotation(Quaternion aimedGlobalRotation, AnyIKProcessingParameters parameters){
-			_ = ApplyTheRotation(aimedGlobalRotation, parameters, false);
+			ApplyTheRotation(aimedGlobalRotation, parameters, false);
 		}
 
 		public Quaternion ApplyTheRotation(Quaternion aimedRotation, AnyIKProcessingParameters parameters, bool returnRemaining) {

@@ -294,7 +294,7 @@ namespace AnyIKLibrary
             headForvardVectorFactor = new Quaternion(0f, 0f, 0f, 1.0f);
 
             //Initial rotation of the bones when G6_Humanoid standing up in T Pose.
-            //The X axis ​​is labeled right, the Y axis ​​up, and the Z axis ​​forward.
+            //The X axis is labeled right, the Y axis up, and the Z axis forward.
             List<Quaternion> defaultPoseRotVectorList = new List<Quaternion> {
                 new Quaternion(0.7071068f,1.74645696E-06f,-1.66974869E-06f,0.707107f),
                 new Quaternion(0.002886384f,0.3468243f,0.9378847f,-0.008777617f),

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using AnyIKLibrary;
 
 namespace AnyIKLibrary {
     public class MCSBoneStructureTemplate : BaseBoneStructureTemplate {
@@ -226,9 +225,7 @@ namespace AnyIKLibrary {
                     maxAxisConvertedValue = new Vector3(maxVector.x, maxVector.y, maxVector.z);
                     break;
             }
-            Vector3[] values = new Vector3[] { minAxisConvertedValue, maxAxisConvertedValue };
-
-            return values;
+            return new Vector3[] { minAxisConvertedValue, maxAxisConvertedValue };
         }
 
         public override List<Quaternion> GetDefaultPoseLocalRotations() {

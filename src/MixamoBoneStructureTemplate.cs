@@ -231,8 +231,7 @@ namespace AnyIKLibrary{
 	                finalMaxVector = new Vector3(maxVector.x, maxVector.y, maxVector.z);
 	                break;
 	        }
-	        Vector3[] values = {finalMinVector, finalMaxVector};
-			return values;
+			return new Vector3[] {finalMinVector, finalMaxVector};
 	    }
 
 		public override List<Quaternion> GetDefaultPoseLocalRotations(){
