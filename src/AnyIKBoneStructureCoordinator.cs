@@ -326,7 +326,7 @@ namespace AnyIKLibrary
 
             if (sceneStartRotations == null) sceneStartRotations = new List<Quaternion>();
 
-            for (int i = 0; i <= 54; i++)
+            for (int i = 0; i < (int)HumanBodyBones.LastBone; i++)
             {
                 sceneStartRotations.Add(animator.GetBoneTransform((HumanBodyBones)(i)) != null ?
                     animator.GetBoneTransform((HumanBodyBones)(i)).localRotation : Quaternion.identity);
