@@ -295,7 +295,7 @@ namespace AnyIKLibrary
 
             //Initial rotation of the bones when G6_Humanoid standing up in T Pose.
             //The X axis is labeled right, the Y axis up, and the Z axis forward.
-            List<Quaternion> defaultPoseRotVectorList = new List<Quaternion> {
+            List<Quaternion> defaultPoseLocalRotations = new List<Quaternion> {
                 new Quaternion(0.7071068f,1.74645696E-06f,-1.66974869E-06f,0.707107f),
                 new Quaternion(0.002886384f,0.3468243f,0.9378847f,-0.008777617f),
                 new Quaternion(-0.002847254f,0.3468717f,0.9378664f,0.008868365f),
@@ -353,7 +353,7 @@ namespace AnyIKLibrary
                 new Quaternion(0f, 0f, 0f, 1.0f)
             };
 
-            return defaultPoseRotVectorList;
+            return defaultPoseLocalRotations;
         }
     }
 }
