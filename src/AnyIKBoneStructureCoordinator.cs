@@ -383,7 +383,7 @@ namespace AnyIKLibrary
             {
                 animator = GetComponent<AnyIKAnimatorRelay>() != null ? GetComponent<AnyIKAnimatorRelay>().GetAnimator() : GetComponent<Animator>();
                 
-                return GetComponent<AnyIKAnimatorRelay>() != null ? GetComponent<AnyIKAnimatorRelay>().isHumanoid : GetComponent<Animator>().isHuman;
+                return GetComponent<AnyIKAnimatorRelay>() != null ? GetComponent<AnyIKAnimatorRelay>().isHumanoid : animator != null && animator.isHuman;
             }
             return animator.isHuman;
         }

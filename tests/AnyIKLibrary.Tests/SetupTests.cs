@@ -125,6 +125,9 @@ namespace AnyIKLibrary.Tests
             AnyIKHeadLookController headLook = withoutAnimator.AddComponent<AnyIKHeadLookController>();
             headLook.InitializeParameters();
             Assert.Contains("No animator component found", headLook.CheckParameters());
+            AnyIKChainController chain = withoutAnimator.AddComponent<AnyIKChainController>();
+            chain.InitializeParameters();
+            Assert.Contains("No animator component found", chain.CheckParameters());
         }
     }
 }
