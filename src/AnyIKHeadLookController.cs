@@ -194,7 +194,7 @@ namespace AnyIKLibrary {
                     targetTransform = targetAnimator.GetBoneTransform(targetBone);
 
                     if (targetTransform == null)
-                        targetTransform = this.gameObject.transform;
+                        targetTransform = target.transform;
                 }
             }
             else {

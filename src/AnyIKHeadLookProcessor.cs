@@ -31,7 +31,8 @@ namespace AnyIKLibrary {
                 //record initial starts to zero out
                 //this is faster when we have nested bonestructures but we are not using any such setup yet.
                 foreach (BoneData boneData in anyIKProcessingParameters.boneList) {
-                    boneData.frameStartRotation = boneData.GetBoneTransform().localRotation;
+                    if (boneData.GetBoneTransform() != null)
+                        boneData.frameStartRotation = boneData.GetBoneTransform().localRotation;
                 }
 
                 //first we calculate and check the distance
@@ -68,7 +69,8 @@ namespace AnyIKLibrary {
 
                 foreach (BoneData boneData in anyIKProcessingParameters.boneList) {
                     currentTransform = boneData.GetBoneTransform();
-                    currentTransform.localRotation = boneData.frameStartRotation;
+                    if (currentTransform != null)
+                        currentTransform.localRotation = boneData.frameStartRotation;
                 }
             }
         }
@@ -149,6 +151,9 @@ namespace AnyIKLibrary {
             //Set the head rotation adding relative rotation needed
             currentTransform = anyIKProcessingParameters.boneList[0].GetBoneTransform();
 
+            if (currentTransform == null)
+                return;
+
             targetVector = (targetPosition - currentTransform.position).normalized;
 
             relativeRotationToTarget = Quaternion.FromToRotation((anyIKProcessingParameters.headForwardVectorFactor * currentTransform.forward).normalized, targetVector);
@@ -163,7 +168,7 @@ namespace AnyIKLibrary {
             //Apply the eye bone rotations
             if (anyIKProcessingParameters.eyeMovementEnabled && anyIKProcessingParameters.eyeBoneList != null && anyIKProcessingParameters.eyeBoneList.Count > 0) {
                 foreach (BoneData boneData in anyIKProcessingParameters.eyeBoneList) {
-                    if (boneData.process) {
+                    if (boneData.process && boneData.GetBoneTransform() != null) {
                         currentTransform = boneData.GetBoneTransform();
                         boneData.ApplyTheRotation(relativeRotationToTarget * currentTransform.rotation, anyIKProcessingParameters);
                     }

@@ -22,6 +22,29 @@ namespace AnyIKLibrary.Tests
 
             Transform head = scene.Bone(HumanBodyBones.Head);
             Assert.True(Vector3.Angle(head.forward, otherFoot.position - head.position) < 1f);
+
+            scene.headLook.SetTarget(other, true, HumanBodyBones.Jaw); //a bone the target lacks: its root instead
+            scene.PlayFrames(1);
+            Assert.True(Vector3.Angle(head.forward, other.transform.position - head.position) < 1f);
+        }
+
+        [Fact]
+        public void BonesTheRigLacksAreSkipped()
+        {
+            ExampleScene scene = ExampleScene.Build(new Vector3(1f, 1.6f, 0.35f), 0.1f);
+            scene.Bone(HumanBodyBones.Neck).name = "NeckJoint"; //a rig without a Neck bone
+            Object.Destroy(scene.Bone(HumanBodyBones.LeftEye).gameObject);
+            AnyIKProcessingParameters parameters = scene.headLook.anyIKProcessingParameters;
+            parameters.AddBone(); //the Neck, after the Head
+            scene.Start();
+
+            Assert.Equal("", LoggedDuring(() => scene.PlayFrames(1)));
+            Assert.Equal(30.7f, scene.HeadAngleToTarget(), 0.2f);
+            Transform rightEye = scene.Bone(HumanBodyBones.RightEye);
+            Assert.Equal(12.3f, Vector3.Angle(rightEye.forward, scene.target.transform.position - rightEye.position), 0.1f); //the eye turns on past the head
+
+            parameters.boneList.Reverse(); //the missing Neck first
+            Assert.Equal("", LoggedDuring(() => scene.PlayFrames(1)));
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -15,6 +16,25 @@ namespace AnyIKLibrary.Tests
         {
             foreach (GameObject gameObject in Object.FindObjectsOfType(typeof(GameObject)))
                 Object.Destroy(gameObject);
+        }
+
+        /// <summary>
+        /// What Debug.Log wrote while the action ran.
+        /// </summary>
+        protected static string LoggedDuring(System.Action action)
+        {
+            TextWriter console = System.Console.Out;
+            StringWriter log = new StringWriter();
+            System.Console.SetOut(log);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                System.Console.SetOut(console);
+            }
+            return log.ToString();
         }
     }
 }

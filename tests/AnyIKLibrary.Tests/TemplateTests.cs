@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using AnyIKExample;
 using UnityEngine;
 using Xunit;
@@ -60,27 +59,20 @@ namespace AnyIKLibrary.Tests
         [Fact]
         public void BadTemplateNamesFallBackToIndexOneWithTheErrorLogged()
         {
-            TextWriter console = Console.Out;
-            StringWriter log = new StringWriter();
-            Console.SetOut(log);
-            try
+            string log = LoggedDuring(() =>
             {
                 scene.coordinator.boneLimitTemplateName = "NoSuchLimitTemplate";
                 scene.coordinator.SetBoneLimitTemplate(0);
                 scene.coordinator.boneStructureTemplateName = "NoSuchStructureTemplate";
                 scene.coordinator.SetBoneStructureTemplate(0);
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
+            });
 
             Assert.IsType<UnityDefaultBoneLimitTemplate>(scene.coordinator.boneLimitTemplate);
             Assert.Equal(1, scene.coordinator.boneLimitTemplateChoiceIndex);
             Assert.IsType<DefaultBoneStructureTemplate>(scene.coordinator.boneStructureTemplate);
             Assert.Equal(1, scene.coordinator.boneStructureTemplateChoiceIndex);
-            Assert.Contains("NoSuchLimitTemplate", log.ToString());
-            Assert.Contains("NoSuchStructureTemplate", log.ToString());
+            Assert.Contains("NoSuchLimitTemplate", log);
+            Assert.Contains("NoSuchStructureTemplate", log);
         }
 
         [Fact]
