@@ -132,9 +132,10 @@ namespace AnyIKLibrary
                         (!filterIKprocessByCamera || currentCamera == null || controller.shouldProcessForCamera(currentCamera.transform.position)))
                         ((IAnyIKIteratable)controller).InitializeRound();
                 }
-                catch (Exception)
+                catch (Exception err)
                 {
                     //Catching the error that unity might throw
+                    Debug.Log(err);
                 }
             }
 
@@ -155,9 +156,10 @@ namespace AnyIKLibrary
                             (!filterIKprocessByCamera || currentCamera == null || controller.shouldProcessForCamera(currentCamera.transform.position)))
                             moveContinue = ((IAnyIKIteratable)controller).Iterate(iteration) || moveContinue;
                     }
-                    catch (Exception)
+                    catch (Exception err)
                     {
                         //Catching the error that unity might throw
+                        Debug.Log(err);
                     }
                 }
                 iteration++;
@@ -172,9 +174,10 @@ namespace AnyIKLibrary
                         (!filterIKprocessByCamera || currentCamera == null || controller.shouldProcessForCamera(currentCamera.transform.position)))
                         ((IAnyIKIteratable)controller).FinalizeRound();
                 }
-                catch (Exception)
+                catch (Exception err)
                 {
                     //Catching the error that unity might throw
+                    Debug.Log(err);
                 }
             }
         }
@@ -244,9 +247,10 @@ namespace AnyIKLibrary
                         (!filterIKprocessByCamera || currentCamera == null || controller.shouldProcessForCamera(currentCamera.transform.position)))
                         moveContinue = ((IAnyIKIteratable)controller).Iterate(iteration) || moveContinue;
                 }
-                catch (Exception)
+                catch (Exception err)
                 {
                     //Catching the error that unity might throw
+                    Debug.Log(err);
                 }
             }
             return moveContinue;
@@ -267,9 +271,10 @@ namespace AnyIKLibrary
                         (!filterIKprocessByCamera || currentCamera == null || controller.shouldProcessForCamera(currentCamera.transform.position)))
                         ((IAnyIKIteratable)controller).InitializeRound();
                 }
-                catch (Exception)
+                catch (Exception err)
                 {
                     //Catching the error that unity might throw
+                    Debug.Log(err);
                 }
             }
 
@@ -291,9 +296,10 @@ namespace AnyIKLibrary
                         (!filterIKprocessByCamera || currentCamera == null || controller.shouldProcessForCamera(currentCamera.transform.position)))
                         ((IAnyIKIteratable)controller).FinalizeRound();
                 }
-                catch (Exception)
+                catch (Exception err)
                 {
                     //Catching the error that unity might throw
+                    Debug.Log(err);
                 }
             }
         }

@@ -54,7 +54,8 @@ namespace AnyIKLibrary {
                         ((IAnyIKIteratable)controller).InitializeRound();
                     }
                 }
-                catch (System.Exception) {
+                catch (System.Exception err) {
+                    Debug.Log(err);
                 }
             }
 
@@ -68,7 +69,8 @@ namespace AnyIKLibrary {
                             needsToBeRepeated = ((IAnyIKIteratable)controller).Iterate(iterationCounter) || needsToBeRepeated;
                         }
                     }
-                    catch (System.Exception) {
+                    catch (System.Exception err) {
+                        Debug.Log(err);
                     }
                 }
                 iterationCounter++;
@@ -82,7 +84,8 @@ namespace AnyIKLibrary {
                         ((IAnyIKIteratable)controller).FinalizeRound();
                     }
                 }
-                catch (System.Exception) {
+                catch (System.Exception err) {
+                    Debug.Log(err);
                 }
             }
         }

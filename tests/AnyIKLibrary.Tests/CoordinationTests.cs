@@ -70,6 +70,27 @@ namespace AnyIKLibrary.Tests
         }
 
         [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void AControllersErrorIsLogged(bool useSceneCoordinator)
+        {
+            AnyIKSceneCoordinator sceneCoordinator = new GameObject("Scene Coordinator").AddComponent<AnyIKSceneCoordinator>();
+            ExampleScene scene = ExampleScene.Build(ExampleScene.DefaultTargetPosition, 0.1f);
+            scene.coordinator.useSceneCoordinator = useSceneCoordinator;
+            scene.footPlacement.legList[0].footBone.humanoidBone = HumanBodyBones.Jaw; //a bone the rig lacks
+            scene.Start();
+
+            string log = LoggedDuring(() =>
+            {
+                scene.PlayFrames(1);
+                sceneCoordinator.gameObject.SendMessage("LateUpdate");
+            });
+
+            Assert.Contains("NullReferenceException", log);
+            Assert.True(scene.HandDistanceToTarget() < 0.02f);
+        }
+
+        [Theory]
         [InlineData(false, 1)] //gameObjectWithAnimator: found in the first frame
         [InlineData(true, 2)]  //by name: the object in the first frame, its Animator in the second
         public void AnimatorRelayFindsTheAnimatorOnAnotherObject(bool byName, int frames)
