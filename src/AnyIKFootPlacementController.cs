@@ -401,8 +401,6 @@ namespace AnyIKLibrary
                     if (GetRootPosition().y - currentHitPoint.y > lowestOnGroundFootTargetToRootDistance)
                         lowestOnGroundFootTargetToRootDistance = GetRootPosition().y - currentHitPoint.y;
 
-                    lowestOnGroundFootTargetToRootDistance = Mathf.Lerp(lastLowestOnGroundFootTargetToRootDistance, lowestOnGroundFootTargetToRootDistance, 0.5f);
-
                     chain.targetPosition = currentHitPoint + (currentHit.normal.normalized * (chain.footRootYdiff + chain.ankleHeight + hipsOffset));
                     #endregion
 
@@ -456,6 +454,7 @@ namespace AnyIKLibrary
                 chain.ikProcessor.InitializeRound(chain.footBone.GetBoneTransform().position, chain.footBone.GetBoneTransform().rotation, chain.anyIKProcessingParameters);
             }
 
+            lowestOnGroundFootTargetToRootDistance = Mathf.Lerp(lastLowestOnGroundFootTargetToRootDistance, lowestOnGroundFootTargetToRootDistance, 0.5f);
             lastLowestOnGroundFootTargetToRootDistance = lowestOnGroundFootTargetToRootDistance;
 
             hipsTransform.position += new Vector3(0, hipsOffset, 0);

@@ -47,6 +47,7 @@ namespace AnyIKLibrary.Tests
         {
             ExampleScene scene = ExampleScene.Build(ExampleScene.DefaultTargetPosition, 0f);
             scene.character.transform.position = new Vector3(0, 0.1f, 0); //10 cm above the ground
+            ExampleScene.AddBox("Block", new Vector3(0.1f, 0.05f, 0), new Vector3(0.16f, 0.1f, 0.5f)); //under the right foot
             scene.Start();
 
             scene.PlayFrames(1);
