@@ -330,7 +330,7 @@ namespace AnyIKLibrary
         {
             if (GetAnimator() == null) return null;
 
-            if (sceneStartRotations == null) sceneStartRotations = new List<Quaternion>();
+            sceneStartRotations = new List<Quaternion>();
 
             for (int i = 0; i < (int)HumanBodyBones.LastBone; i++)
             {

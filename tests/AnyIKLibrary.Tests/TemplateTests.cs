@@ -100,9 +100,9 @@ namespace AnyIKLibrary.Tests
         public void LimitsAreMeasuredFromTheInitialOrSceneStartRotation(bool useSceneStartRotations, float clampedUp, float clampedDown)
         {
             GameObject character = ExampleScene.BuildCharacter("Bent", new Vector3(3, 0, 0), "");
-            character.GetComponent<Animator>().GetBoneTransform(HumanBodyBones.RightLowerArm).localRotation = Quaternion.Euler(new Vector3(0, 0, 60));
             ExampleScene.AddCoordinator(character).useSceneStartRotations = useSceneStartRotations;
             AnyIKChainController chain = ExampleScene.AddRightArmChain(character, scene.target.transform);
+            character.GetComponent<Animator>().GetBoneTransform(HumanBodyBones.RightLowerArm).localRotation = Quaternion.Euler(new Vector3(0, 0, 60));
             character.SendMessage("Start");
             BoneData lowerArm = chain.anyIKProcessingParameters.boneList[1];
 
