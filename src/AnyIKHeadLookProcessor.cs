@@ -31,8 +31,9 @@ namespace AnyIKLibrary {
                 //record initial starts to zero out
                 //this is faster when we have nested bonestructures but we are not using any such setup yet.
                 foreach (BoneData boneData in anyIKProcessingParameters.boneList) {
-                    if (boneData.GetBoneTransform() != null)
-                        boneData.frameStartRotation = boneData.GetBoneTransform().localRotation;
+                    currentTransform = boneData.GetBoneTransform();
+                    if (currentTransform != null)
+                        boneData.frameStartRotation = currentTransform.localRotation;
                 }
 
                 //first we calculate and check the distance
@@ -168,8 +169,8 @@ namespace AnyIKLibrary {
             //Apply the eye bone rotations
             if (anyIKProcessingParameters.eyeMovementEnabled && anyIKProcessingParameters.eyeBoneList != null && anyIKProcessingParameters.eyeBoneList.Count > 0) {
                 foreach (BoneData boneData in anyIKProcessingParameters.eyeBoneList) {
-                    if (boneData.process && boneData.GetBoneTransform() != null) {
-                        currentTransform = boneData.GetBoneTransform();
+                    currentTransform = boneData.GetBoneTransform();
+                    if (boneData.process && currentTransform != null) {
                         boneData.ApplyTheRotation(relativeRotationToTarget * currentTransform.rotation, anyIKProcessingParameters);
                     }
                 }
